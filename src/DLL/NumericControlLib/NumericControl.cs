@@ -178,9 +178,9 @@ namespace Agilent.SYVOTOR.GUI
 		{
 			if (originalText != Text)
 			{
-				originalText = Text;
 				ParseNumberAndSuffix();
 				DisplayNumberAndSuffix();
+				originalText = Text;
 				if (ValueChanged != null)
 				{
 					ValueChanged(this, new EventArgs());
