@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using Agilent.SYVOTOR.GUI;
 using Xunit;
 
 namespace Agilent.SYVOTOR.GUI.Tests
@@ -13,7 +12,7 @@ namespace Agilent.SYVOTOR.GUI.Tests
 			typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
 		}
 
-		private static void Type(NumericControlBase control, string text, bool pressEnter)
+		private static void TypeText(NumericControlBase control, string text, bool pressEnter)
 		{
 			Raise(control, "OnEnter", EventArgs.Empty);
 			control.Text = text;
@@ -34,11 +33,11 @@ namespace Agilent.SYVOTOR.GUI.Tests
 			control.Value = 1500000;
 			Assert.Equal("1.50 MHz", control.Text);
 
-			Type(control, "2.4G", true);
+			TypeText(control, "2.4G", true);
 			Assert.Equal(2400000000m, control.Value);
 			Assert.Equal("2.40 GHz", control.Text);
 
-			Type(control, "2400 MHz", true);
+			TypeText(control, "2400 MHz", true);
 			Assert.Equal(2400000000m, control.Value);
 			Assert.Equal("2400.00 MHz", control.Text);
 		}
@@ -47,7 +46,7 @@ namespace Agilent.SYVOTOR.GUI.Tests
 		public void SGFrequencyRepicksUnitAndGroupsDigits()
 		{
 			SGFrequencyNumericControl control = new SGFrequencyNumericControl();
-			Type(control, "1500 kHz", true);
+			TypeText(control, "1500 kHz", true);
 			Assert.Equal(1500000m, control.Value);
 			Assert.Equal("1.500 000 000 MHz", control.Text);
 		}
@@ -56,7 +55,7 @@ namespace Agilent.SYVOTOR.GUI.Tests
 		public void ShortTimeTakesUnitPrefix()
 		{
 			ShortTimeNumericControl control = new ShortTimeNumericControl();
-			Type(control, "100n", true);
+			TypeText(control, "100n", true);
 			Assert.Equal(0.0000001m, control.Value);
 			Assert.Equal("100.00 ns", control.Text);
 		}
@@ -68,7 +67,7 @@ namespace Agilent.SYVOTOR.GUI.Tests
 		public void SingleUnitControlsShowTheirUnit(Type controlType, string typed, int value, string shown)
 		{
 			NumericControlBase control = (NumericControlBase)Activator.CreateInstance(controlType);
-			Type(control, typed, true);
+			TypeText(control, typed, true);
 			Assert.Equal(value, control.Value);
 			Assert.Equal(shown, control.Text);
 		}
@@ -91,10 +90,10 @@ namespace Agilent.SYVOTOR.GUI.Tests
 			int raised = 0;
 			control.ValueChanged += delegate { raised++; };
 
-			Type(control, "5", false);
+			TypeText(control, "5", false);
 			Assert.Equal(1, raised);
 
-			Type(control, "1.2345k", true);
+			TypeText(control, "1.2345k", true);
 			Raise(control, "OnLeave", EventArgs.Empty);
 			Assert.Equal(1234.5m, control.Value);
 			Assert.Equal("1.23 kHz", control.Text);
@@ -108,7 +107,7 @@ namespace Agilent.SYVOTOR.GUI.Tests
 		{
 			FrequencyNumericControl control = new FrequencyNumericControl();
 			control.Value = 1500;
-			Type(control, typed, true);
+			TypeText(control, typed, true);
 			Assert.Equal(1500m, control.Value);
 			Assert.Equal("1.50 kHz", control.Text);
 		}
