@@ -15,8 +15,7 @@ namespace Agilent.SYVOTOR.GUI
 			{
 				int magnitude = (int)Math.Log10((double)val);
 
-				int p = (3 + (magnitude / 3)*3);
-				m_precision = p;
+				m_precision = 3 + (magnitude / 3) * 3;
 			}
 		}
 
